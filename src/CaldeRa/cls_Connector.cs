@@ -143,7 +143,7 @@ namespace BribeNia
             }
         }
 
-        private static string EscapeArgument(string value)
+        internal static string EscapeArgument(string value)
         {
             if (value == null)
             {
