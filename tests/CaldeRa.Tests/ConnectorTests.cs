@@ -36,7 +36,7 @@ public class ConnectorTests : IDisposable
         return File.Exists(Log) ? File.ReadAllLines(Log) : new string[0];
     }
 
-    // Closes each box the call shows from a WinForms Timer, and returns their captions and texts.
+    // Closes each box the call shows from a WinForms Timer, and returns their captions.
     static List<string> CloseBoxes(Action call)
     {
         List<string> boxes = new List<string>();
