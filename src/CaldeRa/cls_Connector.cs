@@ -157,12 +157,11 @@ namespace BribeNia
         {
             if (File.Exists(finame))
             {
-                MessageBox.Show("Hello");
                 Microsoft.VisualBasic.Interaction.Shell(finame + " \"" + EscapeArgument(CompanyName) + "\" localhost 9000 1", Microsoft.VisualBasic.AppWinStyle.MinimizedFocus, false, -1);
             }
             else
             {
-                BrowsePath(finame);
+                BrowsePath(Application.StartupPath + "\\WebPath.txt");
             }
         }
 
@@ -170,12 +169,11 @@ namespace BribeNia
         {
             if (File.Exists(finame))
             {
-                MessageBox.Show("Hello");
                 Microsoft.VisualBasic.Interaction.Shell(finame + " \"" + EscapeArgument(CompanyName) + "\" localhost 9000 2", Microsoft.VisualBasic.AppWinStyle.MinimizedFocus, false, -1);
             }
             else
             {
-                BrowsePath(finame);
+                BrowsePath(Application.StartupPath + "\\WebPath.txt");
             }
         }
 
@@ -183,12 +181,11 @@ namespace BribeNia
         {
             if (File.Exists(finame))
             {
-                MessageBox.Show("Hello");
                 Microsoft.VisualBasic.Interaction.Shell(finame + " \"" + EscapeArgument(CompanyName) + "\" localhost 9000 3", Microsoft.VisualBasic.AppWinStyle.MinimizedFocus, false, -1);
             }
             else
             {
-                BrowsePath(finame);
+                BrowsePath(Application.StartupPath + "\\WebPath.txt");
             }
         }
 

@@ -27,6 +27,7 @@ namespace BribeNia
                 p.StartInfo.Arguments = "\"" + cls_Connector.EscapeArgument(Glb_CompanyName) + "\"" + " localhost 9000 " + dtp_from.Value.ToString("yyyyMMdd") + " " + dtp_to.Value.ToString("yyyyMMdd") + " tally";
                 p.StartInfo.FileName = finame.Trim() + "\\UpdateTally.exe";
                 p.Start();
+                p.Dispose();
                 this.Close();
             }
             catch (Exception ex)

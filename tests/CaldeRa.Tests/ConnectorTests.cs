@@ -36,8 +36,8 @@ public class ConnectorTests : IDisposable
         return File.Exists(Log) ? File.ReadAllLines(Log) : new string[0];
     }
 
-    // Closes each box the call shows from a WinForms Timer, and returns their captions.
-    static List<string> CloseBoxes(Action call)
+    // Answers each box the call shows from a WinForms Timer (first folder, the button named, else Close); returns captions.
+    static List<string> CloseBoxes(Action call, params string[] answers)
     {
         List<string> boxes = new List<string>();
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -46,7 +46,9 @@ public class ConnectorTests : IDisposable
             foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
             {
                 boxes.Add(form.Text);
-                form.Close();
+                foreach (TreeView tree in form.Controls.OfType<TreeView>()) tree.SelectedNode = tree.Nodes[0];
+                Button answer = form.Controls.OfType<Button>().FirstOrDefault(b => answers.Contains(b.Text));
+                if (answer != null) answer.PerformClick(); else form.Close();
             }
         };
         timer.Start();
@@ -134,12 +136,19 @@ public class ConnectorTests : IDisposable
     }
 
     [Fact]
-    public void UpdateGstinHsncsHsnclSayHelloAndStartTheExe()
+    public void UpdateGstinHsncsHsnclStartTheExeOrKeepTheLocatedFolderInWebPath()
     {
         string exe = Path.Combine(Stubs, "UpdateTally.exe");
-        Assert.Equal(new[] { "" }, CloseBoxes(() => Connector.UpdateGSTIN(exe, "Acme")));
-        Assert.Equal(new[] { "" }, CloseBoxes(() => Connector.UpdateHSNCS(exe, "Acme")));
-        Assert.Equal(new[] { "" }, CloseBoxes(() => Connector.UpdateHSNCL(exe, "Acme")));
-        Assert.Equal(new[] { "1", "2", "3" }.Select(n => "UpdateTally.exe Acme localhost 9000 " + n).ToArray(), Started(3));
+        Connector.UpdateGSTIN(exe, "Acme");
+        Connector.UpdateHSNCS(exe, "Acme");
+        Connector.UpdateHSNCL(exe, "Acme");
+        Assert.Equal(new[] { "1", "2", "3" }.Select(n => "UpdateTally.exe Acme localhost 9000 " + n), Started(3).OrderBy(line => line));
+        string missing = Path.Combine(Application.StartupPath, "Missing.exe");
+        foreach (Action<string, string> update in new Action<string, string>[] { Connector.UpdateGSTIN, Connector.UpdateHSNCS, Connector.UpdateHSNCL })
+        {
+            File.Delete(WebPath);
+            CloseBoxes(() => update(missing, "Acme"), "Yes", "OK");
+            Assert.True(File.Exists(WebPath));
+        }
     }
 }
