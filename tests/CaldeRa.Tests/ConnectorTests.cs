@@ -139,12 +139,14 @@ public class ConnectorTests : IDisposable
     public void UpdateGstinHsncsHsnclStartTheExeOrKeepTheLocatedFolderInWebPath()
     {
         string exe = Path.Combine(Stubs, "UpdateTally.exe");
-        Connector.UpdateGSTIN(exe, "Acme");
-        Connector.UpdateHSNCS(exe, "Acme");
-        Connector.UpdateHSNCL(exe, "Acme");
+        Action<string, string>[] updates = { Connector.UpdateGSTIN, Connector.UpdateHSNCS, Connector.UpdateHSNCL };
+        foreach (Action<string, string> update in updates)
+        {
+            update(exe, "Acme");
+        }
         Assert.Equal(new[] { "1", "2", "3" }.Select(n => "UpdateTally.exe Acme localhost 9000 " + n), Started(3).OrderBy(line => line));
         string missing = Path.Combine(Application.StartupPath, "Missing.exe");
-        foreach (Action<string, string> update in new Action<string, string>[] { Connector.UpdateGSTIN, Connector.UpdateHSNCS, Connector.UpdateHSNCL })
+        foreach (Action<string, string> update in updates)
         {
             File.Delete(WebPath);
             CloseBoxes(() => update(missing, "Acme"), "Yes", "OK");
