@@ -12,7 +12,7 @@ namespace BribeNia
 {
     public class cls_Connector
     {       
-        private MySqlConnection Glb_OLEDbConnection;
+        private MySqlConnection Glb_MySqlConnection;
         public string Add(double pDouble)
         {
             return (pDouble + 9.00).ToString();
@@ -238,9 +238,9 @@ namespace BribeNia
 
         private void connectMysql()
         {
-            Glb_OLEDbConnection = null;
-            Glb_OLEDbConnection = new MySqlConnection(constr);
-            Glb_OLEDbConnection.Open();
+            Glb_MySqlConnection = null;
+            Glb_MySqlConnection = new MySqlConnection(constr);
+            Glb_MySqlConnection.Open();
         }
     }
 }
