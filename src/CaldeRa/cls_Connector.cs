@@ -211,7 +211,7 @@ namespace BribeNia
         }
 
 
-        private void Raadconfigfile()
+        private void Readconfigfile()
         {
             string xmlFile = Application.StartupPath + "\\config\\DatabaseConfig.xml";
             XmlDataDocument xmldoc = new XmlDataDocument();
