@@ -230,8 +230,8 @@ namespace BribeNia
         }
         private string GetMySqlConnectionString(string DatabaseName)
         {
-            string[] providerName = new string[10] { "Server=", mysqldbservername, ";Database=", DatabaseName, ";User ID=", mysqldbuserid, ";Password=", mysqldbpwd, ";Pooling=true;Max Pool Size=30;Min Pool Size=5;Port=", mysqldbport };
-            constr = string.Concat(providerName);
+            string[] constrParts = new string[10] { "Server=", mysqldbservername, ";Database=", DatabaseName, ";User ID=", mysqldbuserid, ";Password=", mysqldbpwd, ";Pooling=true;Max Pool Size=30;Min Pool Size=5;Port=", mysqldbport };
+            constr = string.Concat(constrParts);
             return constr;
         }
 
