@@ -220,12 +220,12 @@ namespace BribeNia
             XmlNode mysqlservername = xmldoc.SelectSingleNode("DatabaseConfig/MYSQLString/SystemIp");
             if (mysqlservername != null)
             {
-                mysqldbservername = mysqlservername.InnerText.ToString();
+                mysqldbservername = mysqlservername.InnerText;
             }
             XmlNode mysqlport = xmldoc.SelectSingleNode("DatabaseConfig/MYSQLString/Port");
             if (mysqlport != null)
             {
-                mysqldbport  = mysqlport.InnerText.ToString();
+                mysqldbport  = mysqlport.InnerText;
             }
         }
         private string GetMySqlConnectionString(string DatabaseName)
